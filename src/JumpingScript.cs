@@ -652,7 +652,7 @@ public class JumpingScript : MonoBehaviour {
 		{
 			if (comboCount >= 5) {
 				
-				combo.GetComponent<ComboAnimation>().callMethod();
+				combo.GetComponent<HighFiveAnimation>().callMethod();
 				combo.GetComponent<Animation>().Play("comboAnimation");
 				
 				

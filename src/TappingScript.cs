@@ -38,6 +38,8 @@ public class TappingScript : MonoBehaviour {
             
            
 			tap=true;
+			JumpingScript.tapped = true;
+			Score.instance.PlayInitialClip();
 			transform.GetChild (0).gameObject.SetActive (false);
 
 			StartCoroutine (waiting ());
