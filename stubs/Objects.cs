@@ -62,6 +62,14 @@ namespace UnityEngine
 		}
 	}
 
+	public static class Resources
+	{
+		public static T[] FindObjectsOfTypeAll<T>() where T : Component
+		{
+			return Engine.objects.SelectMany(g => g.components.OfType<T>()).ToArray();
+		}
+	}
+
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
