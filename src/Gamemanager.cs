@@ -17,6 +17,7 @@ public class Gamemanager : MonoBehaviour {
 		bananaPosition = bananaIcon;
 		bannerView = new BannerView ();
 		TappingScript.tap = false;
+		JumpingScript.banging = false;
 		Score.reset ();
 	}
 
