@@ -84,7 +84,7 @@ public class RuleTests : Play
 	[Fact]
 	public void AHurtBaboonLosesARoundedUpShareOfItsFruitAndDropsUpToThree()
 	{
-		foreach (var (fruit, bar, left, dropped) in new[] { (3, -0.8f, 2, 1), (10, -0.8f, 8, 2), (10, -0.5f, 6, 3), (1, -0.05f, 0, 1), (0, -0.8f, 0, 0) })
+		foreach (var (fruit, bar, left, dropped) in new[] { (3, -0.8f, 2, 1), (10, -0.8f, 8, 2), (7, -0.6f, 4, 3), (1, -0.05f, 0, 1), (0, -0.8f, 0, 0) })
 		{
 			Start(1);
 			Run("tap");
@@ -156,11 +156,12 @@ public class RuleTests : Play
 	[Fact]
 	public void TheHighScoresShowCoconutsAndFruitOnlyForTheirCharacters()
 	{
-		for (int character = 0; character < 4; character++)
+		Run("menu");
+		foreach (int character in new[] { 1, 0, 2, 3, 1 })
 		{
 			PlayerPrefs.SetInt("currentCharacter", character);
 			PlayerPrefs.SetInt("win" + "TBOG"[character], character + 10);
-			Run("menu", "open highscores");
+			Run("open highscores");
 			Assert.Equal("" + (character + 10), Named<tk2dTextMesh>("Wins").text);
 			Assert.Equal(character == 1, Named<tk2dTextMesh>("MostFruit").gameObject.activeSelf);
 			Assert.Equal(character == 1, Named<tk2dTextMesh>("FruitLabel").gameObject.activeSelf);
@@ -178,7 +179,7 @@ public class RuleTests : Play
 		Healthbar.barDisplay = -0.95f;
 		Score.timerCounter = 20;
 		Hit();
-		Run("wait 2.2", "tap");
+		Run("wait 1.5", "tap", "wait 1");
 		Assert.Equal("  160.0s", Named<tk2dTextMesh>("ResultRuntime").text);
 		Assert.Equal("  1", Named<tk2dTextMesh>("ResultBananas").text);
 		foreach (var bar in new[] { "Distance", "Bananas", "Runtime", "HighFives" })
