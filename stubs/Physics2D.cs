@@ -66,13 +66,13 @@ namespace UnityEngine
 		public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask)
 		{
 			var hit = new RaycastHit2D();
-			hit.collider = Engine.Colliders().FirstOrDefault(c => (layerMask & (1 << c.gameObject.layer)) != 0 && Crosses(start, end, c.bounds));
+			hit.collider = Object.FindObjectsOfType<BoxCollider2D>().FirstOrDefault(c => (layerMask & (1 << c.gameObject.layer)) != 0 && Crosses(start, end, c.bounds));
 			return hit;
 		}
 
 		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius)
 		{
-			return Engine.Colliders().Where(c =>
+			return Object.FindObjectsOfType<BoxCollider2D>().Where(c =>
 			{
 				Rect r = c.bounds;
 				var nearest = new Vector2(Math.Max(r.x, Math.Min(point.x, r.xMax)), Math.Max(r.y, Math.Min(point.y, r.yMax)));
