@@ -146,6 +146,7 @@ public class Instantiater : MonoBehaviour
 		public void StopInstantiating ()
 		{
 			 
+				CancelInvoke ("Instantiation");
 				Score.StopSpawningTrigger = true;
 		}
 	

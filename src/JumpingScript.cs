@@ -55,10 +55,10 @@ public class JumpingScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		changeBehave += checkStatus;
 	}
 
 	void OnEnable() {
+		changeBehave += checkStatus;
 	}
 
 	void OnDisable() {
@@ -529,8 +529,8 @@ public class JumpingScript : MonoBehaviour {
 				col.transform.Rotate (0, 0, -120 * Time.deltaTime * 3);
 			}
 			
-			col.gameObject.transform.position = Vector3.MoveTowards (col.gameObject.transform.position,Score.instance.GetOrangutonCoconutPosition ().position,(18+Score.state)*Time.deltaTime);
-			if(Vector2.Distance(col.gameObject.transform.position, Score.instance.GetOrangutonCoconutPosition().position) < 0.2f)
+			col.gameObject.transform.position = Vector3.MoveTowards (col.gameObject.transform.position,Score.instance.GetBaboonFruitPosition ().position,(18+Score.state)*Time.deltaTime);
+			if(Vector2.Distance(col.gameObject.transform.position, Score.instance.GetBaboonFruitPosition().position) < 0.2f)
 			{
 				break;
 			}
@@ -606,11 +606,11 @@ public class JumpingScript : MonoBehaviour {
 					
 					temp++;
 				}    
-				yield return null;
 				
 				
 				
 			}
+			yield return null;
 		}
 		banging = false;
 		checkStatus ();

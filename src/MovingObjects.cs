@@ -170,7 +170,6 @@ public class MovingObjects : MonoBehaviour
 				{
 					if(Score.state == 0 && offSet)
 					{
-						offSet = false;
 						Color temp = transform.GetChild ((transform.childCount/2) + i).transform.gameObject.GetComponent<tk2dSprite> ().color;
 						temp = Color.white;
 						transform.GetChild ((transform.childCount/2) + i).GetComponent<tk2dSprite> ().scale = new Vector2 (1.3f, 1.3f);
@@ -178,7 +177,6 @@ public class MovingObjects : MonoBehaviour
 					}
 					else if(Score.state == 1 && offSet)
 					{
-						offSet = false;
 						transform.GetChild ((transform.childCount/2) + i).GetComponent<tk2dSprite> ().scale = new Vector2 (1.3f, 1.3f);
 						Color temp = transform.GetChild ((transform.childCount/2) + i).transform.gameObject.GetComponent<tk2dSprite> ().color;
 						temp = Color.white;
@@ -189,7 +187,6 @@ public class MovingObjects : MonoBehaviour
 					{
 						float temp = Random.Range (1.3f, 2.5f);
 						transform.GetChild ((transform.childCount/2) + i).GetComponent<tk2dSprite> ().scale = new Vector2 (temp, temp);
-						offSet = false;
 						Color color = transform.GetChild ((transform.childCount/2) + i).transform.gameObject.GetComponent<tk2dSprite> ().color;
 						color = Color.white;
 						transform.GetChild ((transform.childCount/2) + i).transform.gameObject.GetComponent<tk2dSprite> ().color = color;
@@ -200,7 +197,6 @@ public class MovingObjects : MonoBehaviour
 					{
 						float temp = Random.Range (1.3f, 2.5f);
 						transform.GetChild ((transform.childCount/2) + i).GetComponent<tk2dSprite> ().scale = new Vector2 (temp, temp);
-						offSet = false;
 						StartCoroutine(rotating (transform.GetChild ((transform.childCount/2) + i).transform));
 						StartCoroutine(scalling(transform.GetChild ((transform.childCount/2) + i).transform, Time.deltaTime*1.5f));
 
@@ -251,7 +247,6 @@ public class MovingObjects : MonoBehaviour
 					{
 						float temp = Random.Range (1.3f, 2.5f);
 						transform.GetChild ((transform.childCount/2) + i).GetComponent<tk2dSprite> ().scale = new Vector2 (temp, temp);
-						offSet = false;
 						Color color = transform.GetChild ((transform.childCount/2) + i).transform.gameObject.GetComponent<tk2dSprite> ().color;
 
 						StartCoroutine(rotating (transform.GetChild ((transform.childCount/2) + i).transform));
@@ -304,5 +299,10 @@ public class MovingObjects : MonoBehaviour
 				}
 			}
 		}
+	}
+
+	void LateUpdate ()
+	{
+		offSet = false;
 	}
 }

@@ -8,8 +8,9 @@ public class SoundMain : MonoBehaviour {
 	}
 	
 	void OnEnable() {
-		audio.PlayOneShot(audioo);
+		audio.clip = audioo;
 		audio.loop=true;
+		audio.Play ();
 		print ("doneeeeeeeeeeeeeeeee");
 		DontDestroyOnLoad (gameObject);
 	}

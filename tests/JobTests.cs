@@ -109,6 +109,8 @@ public class JobTests : Play
 		Touch(fruit.transform);
 		Assert.Equal("1", Named<tk2dTextMesh>("Fruit").text);
 		Assert.Equal(24, fruit.spriteId);
+		while (fruit.gameObject.activeSelf) Run("wait 0.02");
+		Assert.True(Vector2.Distance(fruit.transform.position, Named<Transform>("FruitIcon").position) < 0.3f);
 		Hit();
 		Assert.Equal("0", Named<tk2dTextMesh>("Fruit").text);
 		var fallen = Named<FallingFruit>("FallenFruit3");
@@ -127,6 +129,9 @@ public class JobTests : Play
 		Assert.False(Controls.ParallaxingTrigger);
 		Assert.True(Named<Transform>("DrumInstructions").gameObject.activeSelf);
 		Assert.True(Named<Transform>("BlurLayer").gameObject.activeSelf);
+		int trees = PoolManager.Pools["Trees"].transform.Cast<Transform>().Count(t => t.gameObject.activeSelf);
+		Run("wait 8");
+		Assert.Equal(trees, PoolManager.Pools["Trees"].transform.Cast<Transform>().Count(t => t.gameObject.activeSelf));
 		Run("continue");
 		Assert.False(Named<Transform>("DrumInstructions").gameObject.activeSelf);
 		Assert.True(Controls.ParallaxingTrigger);
@@ -137,6 +142,8 @@ public class JobTests : Play
 		banana.transform.position = Monkey.transform.position + new Vector3(2.3f, 0);
 		Run("wait 0.3");
 		Assert.Equal(46, banana.spriteId);
+		Run("hold 1");
+		Assert.True(JumpingScript.banging);
 	}
 
 	[Fact]
@@ -244,7 +251,8 @@ public class JobTests : Play
 		Assert.False(Named<tk2dSprite>("MonkeyFace").gameObject.activeSelf);
 		Assert.Equal(-4, Named<tk2dSprite>("PlayButton").transform.position.y);
 		Assert.Equal(1.2f, Named<Transform>("Head").localScale.x);
-		Assert.True(Named<AudioSource>("SoundMain").isPlaying && Named<AudioSource>("SoundMain").loop);
+		var music = Named<AudioSource>("SoundMain");
+		Assert.True(music.isPlaying && music.loop && music.clip == music.GetComponent<SoundMain>().audioo);
 	}
 
 	[Fact]

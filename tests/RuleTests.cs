@@ -14,11 +14,17 @@ public class RuleTests : Play
 		Start(0);
 		Run("tap");
 		var background = Named<tk2dSprite>("MainBackground");
+		var monkey = Monkey.gameObject;
+		monkey.SetActive(false);
+		monkey.SetActive(true);
+		Spawn("Bananas", InstanTiaterBanana.instance.objects[0]);
 		foreach (var (bar, state) in new[] { (-0.8f, 1), (-0.6f, 2), (-0.4f, 3), (-0.19f, 4) })
 		{
 			Healthbar.barDisplay = bar;
 			Eat();
 			Assert.Equal(state, Score.state);
+			if (state == 1)
+				Assert.All(Object.FindObjectsOfType<tk2dSprite>().Where(s => s.tag == "banana" && s.spriteId != 46), s => Assert.Equal(1.3f, s.scale.x));
 			Assert.Equal(0.7f + 0.05f * state, Monkey.transform.localScale.x, 5);
 			Assert.Equal("level" + state, Score.instance.audioSource.clip.name);
 		}
