@@ -23,7 +23,7 @@ public class InitiateBird : MonoBehaviour
 		void Start ()
 		{
 				instance = this;
-				Transform obj = PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, objects.Length)],
+				PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, objects.Length)],
 															new Vector3 (initiativeDownSideBananaPoint.position.x + Random.Range (20, 30), Random.Range (initiativeUpSideBananaPoint.position.y, initiativeDownSideBananaPoint.position.y), -5),
 																transform.rotation);
 		 
@@ -58,12 +58,12 @@ public class InitiateBird : MonoBehaviour
 				if (Controls.ParallaxingTrigger) {
 						for (; i < 2; i++) {
 								if (i == 0) {
-										Transform obj = PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, objects.Length)],
+										PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, objects.Length)],
 																								 new Vector3 (initiativeDownSideBananaPoint.position.x, upSideInitialY, -5),
 																								transform.rotation);
 		
 								} else {
-										Transform obj1 = PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, objects.Length)],
+										PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, objects.Length)],
 																					 new Vector3 (initiativeDownSideBananaPoint.position.x + 1, upSideInitialY + i, -5),
 																					transform.rotation);
 								}

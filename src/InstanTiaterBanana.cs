@@ -27,7 +27,7 @@ public class InstanTiaterBanana : MonoBehaviour
 				startSpawnEvent += StartInstantiating;
 				stopSpawnEvent += StopInstantiating;
 		
-				Transform obj = PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, objects.Length)],
+				PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, objects.Length)],
 																new Vector2 (Random.Range(0.0f,    initiativeDownSideBananaPoint.position.x), Random.Range (initiativeUpSideBananaPoint.position.y, initiativeDownSideBananaPoint.position.y)),
 				                                                 									transform.rotation);				
 				
@@ -183,7 +183,6 @@ public class InstanTiaterBanana : MonoBehaviour
 			
 			private IEnumerator coloring ( Transform trans)
 			{
-			float t = 0;
 			Color col = CheckColor ();
 			while (trans.parent.gameObject.activeSelf) {
 				trans.GetComponent<tk2dSprite>().color = Color.Lerp (trans.GetComponent<tk2dSprite>().color,

@@ -22,7 +22,7 @@ public class Instantiater : MonoBehaviour
 		{
 				instance = this;
 				for (int i = 0; i<starterPosition.Length; i++) {
-						Transform obj = PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, 5)],
+						PoolManager.Pools [poolName].Spawn (objects [Random.Range (0, 5)],
 																starterPosition [i].position,
 																 transform.rotation);
 		 

@@ -593,7 +593,7 @@ public class JumpingScript : MonoBehaviour {
 		
 		
 		while (bangingTempTimer <15) {
-			Collider2D[] col2d = Physics2D.OverlapCircleAll ((Vector2)transform.position,2+BangingScript.bangingAmount);
+			Collider2D[] col2d = Physics2D.OverlapCircleAll (transform.position,2+BangingScript.bangingAmount);
 			bangingTempTimer +=Time.deltaTime;
 			if (col2d.Length > 1) {
 				int temp = 0;

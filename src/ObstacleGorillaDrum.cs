@@ -54,7 +54,7 @@ public class ObstacleGorillaDrum : MonoBehaviour {
 	{
 		float tempH = Random.Range (initiativeUpSideBananaPoint.position.y, initiativeDownSideBananaPoint.position.y);
 		if (Controls.ParallaxingTrigger) {
-			Transform temp = PoolManager.Pools [poolName].Spawn (objectDrum, new Vector3 (initiativeDownSideBananaPoint.position.x, tempH, -5f), transform.rotation); 
+			PoolManager.Pools [poolName].Spawn (objectDrum, new Vector3 (initiativeDownSideBananaPoint.position.x, tempH, -5f), transform.rotation); 
 			if (!Score.StopSpawningTrigger) {
 				Invoke ("Instantiation", Random.Range (startSecs, endSecs));
 			}
