@@ -2,10 +2,26 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests : Play
+public class GameTests : Play
 {
 	[Fact]
-	public void Job02HoldingMakesTheMonkeyJump()
+	public void ATapStartsTheRun()
+	{
+		Start(0);
+		var thing = Object.FindObjectsOfType<MovingObjects>().OrderBy(m => m.transform.position.x).Last();
+		float x = thing.transform.position.x;
+		int spawned = PoolChildren();
+		Run("tap", "wait 3");
+		Assert.True(Controls.ParallaxingTrigger);
+		Assert.True(thing.transform.position.x < x - 5);
+		Assert.True(PoolChildren() > spawned);
+		Assert.Equal("177.0", Named<tk2dTextMesh>("Timer").text);
+		Assert.False(Named<Transform>("TapToStart").gameObject.activeInHierarchy);
+		Assert.Equal("level0", Score.instance.audioSource.clip.name);
+	}
+
+	[Fact]
+	public void HoldingMakesTheMonkeyJump()
 	{
 		Start(0);
 		float ground = Monkey.transform.position.y;
@@ -16,7 +32,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job03ABananaFillsTheBarAndFliesToTheIcon()
+	public void ABananaFillsTheBarAndFliesToTheIcon()
 	{
 		Start(0);
 		Run("tap");
@@ -32,7 +48,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job04AHurtBlinksAndAnEmptyBarLosesTheRun()
+	public void AHurtBlinksAndAnEmptyBarLosesTheRun()
 	{
 		Start(0);
 		Run("tap");
@@ -50,7 +66,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job05AHighFiveShakesTheTreesAndDropsTheirFruit()
+	public void AHighFiveShakesTheTreesAndDropsTheirFruit()
 	{
 		Start(0);
 		Run("tap");
@@ -69,7 +85,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job06FiveBananasInOneJumpAreACombo()
+	public void FiveBananasInOneJumpAreACombo()
 	{
 		Start(0);
 		Run("tap");
@@ -83,7 +99,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job07TheOrangutanCollectsCoconuts()
+	public void TheOrangutanCollectsCoconuts()
 	{
 		Start(2);
 		Run("tap");
@@ -98,7 +114,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job08TheBaboonCollectsFruitAndDropsItWhenHurt()
+	public void TheBaboonCollectsFruitAndDropsItWhenHurt()
 	{
 		Start(1);
 		Run("tap");
@@ -121,7 +137,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job09TheGorillaDrumStopsTheWorldThenPullsBananasIn()
+	public void TheGorillaDrumStopsTheWorldThenPullsBananasIn()
 	{
 		Start(3);
 		Run("tap");
@@ -147,7 +163,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job10TheTimerAndDistanceCountAndTheRunEndsWhenTimeIsUp()
+	public void TheTimerAndDistanceCountAndTheRunEndsWhenTimeIsUp()
 	{
 		Start(0);
 		Run("tap", "wait 2");
@@ -160,7 +176,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job11AFullBarWinsTheRun()
+	public void AFullBarWinsTheRun()
 	{
 		Start(0);
 		Run("tap", "wait 1");
@@ -172,7 +188,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job12TheResultCardCountsUpAndTheBestsAreSaved()
+	public void TheResultCardCountsUpAndTheBestsAreSaved()
 	{
 		Start(0);
 		Run("tap");
@@ -196,7 +212,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job13TheHighScoresShowTheCharactersBests()
+	public void TheHighScoresShowTheCharactersBests()
 	{
 		PlayerPrefs.SetInt("winT", 3);
 		PlayerPrefs.SetFloat("metercounterT", 12.5f);
@@ -210,7 +226,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job14TheLeaderboardSignsInOnceAndShowsTheReportedScores()
+	public void TheLeaderboardSignsInOnceAndShowsTheReportedScores()
 	{
 		LeaderboardManager.reloadedGame = true;
 		PlayerPrefs.SetInt("winT", 1000);
@@ -224,7 +240,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job15TheStoreOffersToBuyOrToSelectEachCharacter()
+	public void TheStoreOffersToBuyOrToSelectEachCharacter()
 	{
 		var characters = new[] { "Baboon", "Orangutan", "Gorilla" };
 		foreach (var bought in new[] { "none" }.Concat(characters))
@@ -241,7 +257,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job16TheMainMenuShowsTheCharacterTheLayoutWithoutAdsAndPlaysMusic()
+	public void TheMainMenuShowsTheCharacterTheLayoutWithoutAdsAndPlaysMusic()
 	{
 		PlayerPrefs.SetInt("purchasedOrangutan", 1);
 		PlayerPrefs.SetInt("purchasedNoAds", 1);
@@ -256,7 +272,7 @@ public class JobTests : Play
 	}
 
 	[Fact]
-	public void Job17TheWorldIsSpawnedScrolledAndRecycled()
+	public void TheWorldIsSpawnedScrolledAndRecycled()
 	{
 		Start(0);
 		var first = Object.FindObjectsOfType<MovingObjects>().OrderBy(m => m.transform.position.x).First();
